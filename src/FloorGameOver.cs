@@ -23,8 +23,8 @@ public class FloorGameOver : MonoBehaviour
             // Pausing stops physics and spawning; the restart wait uses real time so it still
             // finishes at time scale zero.
             Time.timeScale = 0;//Indica que el tiempo del juego se detiene
-            SoundManager.instanciate.StopMusic();//Nos dirige a la funcion StopMusic para detenerla musica
-            SoundManager.instanciate.FallingFrapuu();//Nos dirige al sonido cuando el frapucchino cae
+            SoundManager.instance.StopMusic();//Nos dirige a la funcion StopMusic para detenerla musica
+            SoundManager.instance.FallingFrapuu();//Nos dirige al sonido cuando el frapucchino cae
             StartCoroutine(RestartGame());//Esta rutna la nomina RestarGame trabaja espesificamente con la pertinencia del reinicio 
         }
     }

@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class SoundManager : MonoBehaviour
 {
-    public static SoundManager instanciate;//declaramos instancia
+    public static SoundManager instance;//declaramos instancia
     public AudioSource audio;//nomina audiosource seria nombre
     public AudioSource music;//nomina audiosource musica
     public AudioClip FallingFrapu;//nomina audioclip cuando cae frappu
@@ -14,7 +14,7 @@ public class SoundManager : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        instanciate = this;
+        instance = this;
     }
 
     public void FallingFrapuu()
