@@ -24,7 +24,7 @@ public class FloorGameOver : MonoBehaviour
             // finishes at time scale zero.
             Time.timeScale = 0;//Indica que el tiempo del juego se detiene
             SoundManager.instance.StopMusic();//Nos dirige a la funcion StopMusic para detenerla musica
-            SoundManager.instance.FallingFrapuu();//Nos dirige al sonido cuando el frapucchino cae
+            SoundManager.instance.PlayFallingFrapu();//Nos dirige al sonido cuando el frapucchino cae
             StartCoroutine(RestartGame());//Esta rutna la nomina RestarGame trabaja espesificamente con la pertinencia del reinicio 
         }
     }

@@ -17,7 +17,7 @@ public class SoundManager : MonoBehaviour
         instance = this;
     }
 
-    public void FallingFrapuu()
+    public void PlayFallingFrapu()
     {
         // PlayOneShot lets the fall sound overlap without cutting off other clips on the same
         // source.
