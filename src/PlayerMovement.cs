@@ -103,7 +103,7 @@ public class PlayerMovement : MonoBehaviour
             position.x = 4.22f;//Declarando la posicion en x igualada al mismo valor para dar el limite 
             transform.position = position;//Lo indicamos con tranform position
         }
-        if(transform.position.x < -4.22)//Indicando con transform.position.x que estamos comparando la posicion deseada para limitar el movimnieto de la camara con el numero -4.22f asignado como el valor de la camara
+        if(transform.position.x < -4.22f)//Indicando con transform.position.x que estamos comparando la posicion deseada para limitar el movimnieto de la camara con el numero -4.22f asignado como el valor de la camara
         {
             position.x = -4.22f;//Declarando la posicion en x igualada al mismo valor para dar el limite
             transform.position = position;//Lo indicamos con tranform position
